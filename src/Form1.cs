@@ -162,8 +162,8 @@ namespace MyWallpapersDirectory
                     bool IsHKLM = RootKey.Equals(Registry.LocalMachine);
                     foreach (string name in root.GetSubKeyNames())
                     {
-                        RegistryKey item = root.OpenSubKey(name);
                         string group_DisplayName = _GetItemName(name);
+                        RegistryKey item = root.OpenSubKey(name);
                         string group_GroupBy = item.GetValue("GroupBy", "").ToString();
                         string group_Path = GROUPS_ROOT_KEY + @"\" + name;
                         string[] subkeys = item.GetSubKeyNames();
