@@ -18,8 +18,11 @@ static class Reg
                 Console.Error.WriteLine("ERROR: The system was unable to find the specified registry key or value.");
                 return 1;
             }
-            using (StreamWriter w = new StreamWriter(args[2]))
+            // Written aside and moved in place, so the file appears only when it is whole.
+            using (StreamWriter w = new StreamWriter(args[2] + ".tmp"))
                 Export(key, path, w);
+            File.Delete(args[2]);
+            File.Move(args[2] + ".tmp", args[2]);
             return 0;
         }
         if (args.Length == 2 && args[0].ToLower() == "import")
