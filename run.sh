@@ -9,7 +9,7 @@ dotnet build src -nologo -v q
 export MONO_IOMAP=all
 export APPDATA="${APPDATA:-$HOME/AppData/Roaming}" USERPROFILE="${USERPROFILE:-$HOME}"
 export PATH="$PWD/stubs:$PATH" LD_LIBRARY_PATH="$PWD/stubs/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-python3 stubs/update_server.py "${UPDATE_VERSION:-1.0.0}" 8631 &
+python3 stubs/update_server.py "${UPDATE_VERSION:-1.0.0.0}" 8631 &
 server=$!
 export http_proxy=http://127.0.0.1:8631
 mono src/bin/Debug/net48/DesktopBackgroundTuner.exe || true
