@@ -109,6 +109,12 @@ namespace DesktopBackgroundTuner.Tests
                 return key == null ? null : key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
         }
 
+        protected static string[] ValueNames(RegistryKey hive, string path)
+        {
+            using (RegistryKey key = hive.OpenSubKey(path))
+                return key.GetValueNames();
+        }
+
         /// <summary>Acts on the next modal form of type T that matches, once it shows.</summary>
         protected static void When<T>(Func<T, bool> match, Action<T> act) where T : Form
         {

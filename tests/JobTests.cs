@@ -140,8 +140,7 @@ namespace DesktopBackgroundTuner.Tests
                 Assert.False(Field<ToolStripButton>("addFolderTSB").Enabled);
                 Click("removeFolderTSB");
 
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Groups + @"\0\a\MergeFolders"))
-                    Assert.Equal(new[] { @"C:\Two" }, key.GetValueNames());
+                Assert.Equal(new[] { @"C:\Two" }, ValueNames(Registry.CurrentUser, Groups + @"\0\a\MergeFolders"));
                 Assert.Equal(new[] { @"C:\Two" }, Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             });
         }
@@ -203,8 +202,7 @@ namespace DesktopBackgroundTuner.Tests
                 Answer("Yes");
                 Field<Button>("btnClearLocationsCache").PerformClick();
 
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Wallpapers\Images"))
-                    Assert.Equal(new[] { "Other" }, key.GetValueNames());
+                Assert.Equal(new[] { "Other" }, ValueNames(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Wallpapers\Images"));
                 Assert.Equal("", Read(Registry.CurrentUser, @"Software\Microsoft\Internet Explorer\Desktop\General", "WallpaperSource"));
                 Assert.Equal("[before]\na=1\n[after]\nc=3\n", File.ReadAllText(ini));
             });
@@ -232,7 +230,7 @@ namespace DesktopBackgroundTuner.Tests
 
                 Assert.Null(Registry.CurrentUser.OpenSubKey(Groups + @"\7"));
                 Assert.Equal("Mine", Read(Registry.CurrentUser, Groups + @"\0", "Name"));
-                Assert.Equal("", Read(Registry.CurrentUser, Groups + @"\0\a\MergeFolders", @"C:\Pictures"));
+                Assert.Equal(new[] { @"C:\Pictures" }, ValueNames(Registry.CurrentUser, Groups + @"\0\a\MergeFolders"));
                 Assert.Equal("Everyone's", Read(Registry.LocalMachine, Groups + @"\1", "Name"));
                 Assert.Null(Read(Registry.CurrentUser, @"Control Panel\Personalization\Desktop Slideshow", "AnimationDuration"));
             });
