@@ -147,6 +147,16 @@ namespace DesktopBackgroundTuner.Tests
             return (T)dialog.Controls.Find(name, true)[0];
         }
 
+        /// <summary>True while a reg.exe stand-in, such as the first start's backup, is running.</summary>
+        protected static bool RegRunning()
+        {
+            return Directory.GetDirectories("/proc").Any(delegate (string process)
+            {
+                try { return File.ReadAllText(process + "/cmdline").Contains("reg.exe\0"); }
+                catch (Exception) { return false; }
+            });
+        }
+
         /// <summary>Pumps the UI thread until the condition holds, for at most 20 seconds.</summary>
         protected static void Until(Func<bool> done)
         {

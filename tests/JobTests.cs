@@ -219,7 +219,7 @@ namespace DesktopBackgroundTuner.Tests
                 Write(Registry.LocalMachine, Groups + @"\1", "Name", "Everyone's");
                 Write(Registry.LocalMachine, Groups + @"\1\b\MergeFolders", @"D:\Shared", "");
                 Start();
-                Until(() => File.Exists(Path.Combine(BackupDir, "hkcu.reg")) && File.Exists(Path.Combine(BackupDir, "hklm.reg")));
+                Until(() => !RegRunning());
                 Write(Registry.CurrentUser, Groups + @"\7", "Name", "Added later");
                 Write(Registry.CurrentUser, Groups + @"\0", "Name", "Renamed later");
                 Registry.CurrentUser.CreateSubKey(@"Control Panel\Personalization\Desktop Slideshow").SetValue("AnimationDuration", 900, RegistryValueKind.DWord);

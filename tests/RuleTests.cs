@@ -139,7 +139,7 @@ namespace DesktopBackgroundTuner.Tests
                 Directory.Delete(BackupDir, true);
                 Write(Registry.LocalMachine, Groups + @"\1\b\MergeFolders", @"D:\Shared", "");
                 Start();
-                Until(() => File.Exists(Path.Combine(BackupDir, "hklm.reg")));
+                Until(() => !RegRunning());
                 Write(Registry.CurrentUser, Groups + @"\0\a\MergeFolders", @"C:\Later", "");
 
                 Field<Button>("btnRestoreDefaults").PerformClick();
