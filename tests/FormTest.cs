@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,6 +25,7 @@ namespace DesktopBackgroundTuner.Tests
         protected static readonly string Home = Environment.GetEnvironmentVariable("HOME");
         protected Form1 form;
         static readonly BlockingCollection<Action> ui = new BlockingCollection<Action>();
+        static readonly List<System.Windows.Forms.Timer> waiting = new List<System.Windows.Forms.Timer>();
 
         static FormTest()
         {
@@ -66,7 +68,13 @@ namespace DesktopBackgroundTuner.Tests
 
         public void Dispose()
         {
-            if (form != null) OnUI(form.Dispose);
+            // A step that a failed test left waiting must not answer the next test's dialogs.
+            OnUI(delegate
+            {
+                waiting.ForEach(t => t.Dispose());
+                waiting.Clear();
+                if (form != null) form.Dispose();
+            });
         }
 
         protected static string BackupDir
@@ -120,6 +128,7 @@ namespace DesktopBackgroundTuner.Tests
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
+            waiting.Add(timer);
             timer.Tick += delegate
             {
                 T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && match(f));
