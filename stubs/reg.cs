@@ -68,7 +68,7 @@ static class Reg
         {
             if (name.ToUpper().StartsWith(h))
             {
-                RegistryKey hive = h.EndsWith("LM") || h.EndsWith("MACHINE") ? Registry.LocalMachine : Registry.CurrentUser;
+                RegistryKey hive = Hive(h);
                 string rest = name.Substring(h.Length).TrimStart('\\');
                 if (rest.Contains("\\"))
                 {

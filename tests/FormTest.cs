@@ -23,6 +23,7 @@ namespace DesktopBackgroundTuner.Tests
     {
         protected const string Groups = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Wallpapers\knownfolders";
         protected static readonly string Home = Environment.GetEnvironmentVariable("HOME");
+        protected static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
         protected Form1 form;
         static readonly BlockingCollection<Action> ui = new BlockingCollection<Action>();
         static readonly List<System.Windows.Forms.Timer> waiting = new List<System.Windows.Forms.Timer>();
@@ -30,8 +31,7 @@ namespace DesktopBackgroundTuner.Tests
         static FormTest()
         {
             if (Directory.Exists(Home)) Directory.Delete(Home, true);
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
-            Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("APPDATA", Path.Combine(Home, "AppData/Roaming"));
             Environment.SetEnvironmentVariable("USERPROFILE", Home);
             Thread thread = new Thread(delegate () { foreach (Action steps in ui.GetConsumingEnumerable()) steps(); });

@@ -245,8 +245,7 @@ namespace DesktopBackgroundTuner.Tests
                 free.Start();
                 int port = ((IPEndPoint)free.LocalEndpoint).Port;
                 free.Stop();
-                string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
-                Process server = Process.Start(new ProcessStartInfo("python3", "\"" + stubs + "/update_server.py\" 9.9 " + port) { UseShellExecute = false });
+                Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Stubs + "/update_server.py\" 9.9 " + port) { UseShellExecute = false });
                 try
                 {
                     Until(delegate { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
