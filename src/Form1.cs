@@ -473,7 +473,7 @@ namespace MyWallpapersDirectory
                     currentNode.SelectedImageKey = currentNode.ImageKey;
 
                     // Try to filter out, irrelevant variables values
-                    List<KeyValuePair<string, GeneralData>> ds = Dirs.Where(x => x.Key == Dir.Key).ToList();
+                    List<KeyValuePair<string, GeneralData>> ds = Dirs.Where(x => x.Key.ToLower() == Dir.Key.ToLower()).ToList();
                     ds = ds.OrderBy(x => x.Value.DisplayName).ToList();
 
                     foreach (KeyValuePair<string, GeneralData>d in ds)
@@ -559,6 +559,7 @@ namespace MyWallpapersDirectory
 
             // Check for updates
             Thread CheckUpdateThread = new Thread(CheckUpdates);
+            CheckUpdateThread.IsBackground = true;
             CheckUpdateThread.Start();
         }
 
@@ -571,10 +572,13 @@ namespace MyWallpapersDirectory
         {
             try
             {
-                WebClient w = new WebClient();
-                Stream ms = w.OpenRead("http://tuner-apps.example/updates/deskbtuner.txt");
-                StreamReader sr = new StreamReader(ms);
-                string version = sr.ReadToEnd().Trim().ToLower();
+                string version;
+                using (WebClient w = new WebClient())
+                using (Stream ms = w.OpenRead("http://tuner-apps.example/updates/deskbtuner.txt"))
+                using (StreamReader sr = new StreamReader(ms))
+                {
+                    version = sr.ReadToEnd().Trim().ToLower();
+                }
 
                 if (!version.Equals(Application.ProductVersion.ToLower().Trim()))
                 {
