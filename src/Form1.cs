@@ -228,7 +228,7 @@ namespace MyWallpapersDirectory
             if (groupdata.Path.Length == 0)
             {
                 // New Group                
-                string newKey = GetFreeNameInHKCU();
+                string newKey = GetFreeGroupName();
                 groupdata.Path = GROUPS_ROOT_KEY + @"\" + newKey;
                 if (!groupdata.HKLM)
                 {
@@ -357,11 +357,11 @@ namespace MyWallpapersDirectory
         }
 
         /// <summary>
-        /// Scans both hives despite the name, so a new key cannot collide with an HKLM group. Names
+        /// Scans both hives, so a new key cannot collide with an HKLM group. Names
         /// that are not integers are skipped. For example, "0", "3" and "abc" give "4", and no
         /// groups at all gives "0".
         /// </summary>
-        private string GetFreeNameInHKCU()
+        private string GetFreeGroupName()
         {
             string ret = "0";
             List<string> groups = new List<string>();
