@@ -100,8 +100,7 @@ namespace MyWallpapersDirectory
                 string path = S.Split(',')[0].Replace("@", "");
                 string id = S.Split(',')[1];
                 id = id.Split('#')[0];
-                IntPtr hInst;
-                hInst = LoadLibrary(path);
+                IntPtr hInst = LoadLibrary(path);
                 StringBuilder lpBuffer = new StringBuilder(255);
                 // Ids are stored negative, so the sign is dropped. Strings longer than the
                 // 255-character buffer come back truncated.
@@ -363,7 +362,6 @@ namespace MyWallpapersDirectory
         /// </summary>
         private string GetFreeGroupName()
         {
-            string ret = "0";
             List<string> groups = new List<string>();
             RegistryKey root = Registry.CurrentUser.OpenSubKey(GROUPS_ROOT_KEY);
             if (root != null)
@@ -393,8 +391,7 @@ namespace MyWallpapersDirectory
                 catch { }
             }
             max++;
-            ret = max.ToString();
-            return ret;
+            return max.ToString();
 
         }
         #region [ Elevation ]
@@ -920,9 +917,8 @@ namespace MyWallpapersDirectory
 
                 // Clear Unique Identifier
                 {
-                    string guid = "";
                     key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Desktop\General");
-                    key.SetValue("WallpaperSource", guid);
+                    key.SetValue("WallpaperSource", "");
                     key.Close();
 
                     // A null key deletes the whole "slideshow" section of the file.
