@@ -538,14 +538,14 @@ namespace MyWallpapersDirectory
                 // CurrentUser
                 ProcessStartInfo PSI = new ProcessStartInfo();
                 PSI.FileName = "reg.exe";
-                PSI.Arguments = @"export HKCU\SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Wallpapers\knownfolders """ + BackupHKCU + @"""";
+                PSI.Arguments = @"export HKCU\" + GROUPS_ROOT_KEY + @" """ + BackupHKCU + @"""";
                 PSI.WindowStyle = ProcessWindowStyle.Hidden;
                 Process.Start(PSI);
 
                 // LocalMachine
                 PSI = new ProcessStartInfo();
                 PSI.FileName = "reg.exe";
-                PSI.Arguments = @"export HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Wallpapers\knownfolders """ + BackupHKLM + @"""";
+                PSI.Arguments = @"export HKLM\" + GROUPS_ROOT_KEY + @" """ + BackupHKLM + @"""";
                 PSI.WindowStyle = ProcessWindowStyle.Hidden;
                 Process.Start(PSI);
 
