@@ -12,7 +12,7 @@ using Xunit;
 
 namespace DesktopBackgroundTuner.Tests
 {
-    /// <summary>One test a job, through Form1 as the program joins it.</summary>
+    /// <summary>One test for each thing the program offers, run through Form1 as Main starts it.</summary>
     public class JobTests : FormTest
     {
         [Fact]
